@@ -139,7 +139,8 @@ int TalritixDllGrossNet(int i)
 {
     OPEN_GAUGE(i);
     g->net = !g->net;
-    g->tare = gross(i);
+    if (g->net)
+        g->tare = gross(i);
     return NoErr;
 }
 
