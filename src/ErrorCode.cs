@@ -5,11 +5,11 @@ namespace TorneLin.Talritix
     /// </summary>
     public enum ErrorCode : int
     {
-        NoErr               = (int)0,
-        Err                 = (int)1,
-        ErrDeviceNotOpen    = (int)10,
-        ErrFuncNotImpl      = (int)20,
-        ErrDeviceNotExist   = (int)254,
-        ErrDllNotInit       = (int)255,
+        NoErr               = 0,
+        Err                 = 1,
+        ErrDeviceNotOpen    = 10,
+        ErrFuncNotImpl      = 20,
+        ErrDeviceNotExist   = 254,
+        ErrDllNotInit       = 255,
     }
 }
