@@ -8,13 +8,13 @@ namespace TorneLin.Talritix
     [Flags]
     public enum Status : byte
     {
-        Reserviert          = (byte)1,
-        Null                = (byte)2,
-        Tara                = (byte)4,
-        Over                = (byte)8,
-        Under               = (byte)16,
-        ChgUnit             = (byte)32,
-        ChgRange            = (byte)64,
-        AdcError            = (byte)128,
+        Reserviert          = 1,
+        Null                = 2,
+        Tara                = 4,
+        Over                = 8,
+        Under               = 16,
+        ChgUnit             = 32,
+        ChgRange            = 64,
+        AdcError            = 128,
     }
 }
